@@ -36,6 +36,14 @@ namespace Byn.XirSys
             mJsonProc = proc;
         }
 
+        /// <summary>
+        /// Uses the given rest host (host name and optional port) instead of the default one.
+        /// </summary>
+        public XirSysTestRest(IJsonProcessor proc, string host) : this(proc)
+        {
+            mHost = host;
+        }
+
         public void CreateChannel(string channelname, XirSysRestCallback callback)
         {
             //https://global.xirsys.net/_ns/{identifier}

@@ -100,6 +100,36 @@ public class AudioOptions : IDisposable {
     } 
   }
 
+  public bool extended_filter_aec {
+    set {
+      WebRtcSwigPINVOKE.AudioOptions_extended_filter_aec_set(swigCPtr, value);
+    } 
+    get {
+      bool ret = WebRtcSwigPINVOKE.AudioOptions_extended_filter_aec_get(swigCPtr);
+      return ret;
+    } 
+  }
+
+  public bool delay_agnostic_aec {
+    set {
+      WebRtcSwigPINVOKE.AudioOptions_delay_agnostic_aec_set(swigCPtr, value);
+    } 
+    get {
+      bool ret = WebRtcSwigPINVOKE.AudioOptions_delay_agnostic_aec_get(swigCPtr);
+      return ret;
+    } 
+  }
+
+  public bool rawAudioAccess {
+    set {
+      WebRtcSwigPINVOKE.AudioOptions_rawAudioAccess_set(swigCPtr, value);
+    } 
+    get {
+      bool ret = WebRtcSwigPINVOKE.AudioOptions_rawAudioAccess_get(swigCPtr);
+      return ret;
+    } 
+  }
+
   /// <summary>
   /// This is an owning instance. Dispose or the finalizer deletes the native options.
   /// </summary>

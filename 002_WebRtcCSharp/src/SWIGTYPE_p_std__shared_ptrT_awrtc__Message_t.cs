@@ -1,0 +1,22 @@
+namespace WebRtcCSharp {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_std__shared_ptrT_awrtc__Message_t {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_std__shared_ptrT_awrtc__Message_t(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_std__shared_ptrT_awrtc__Message_t() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_std__shared_ptrT_awrtc__Message_t obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Runs one scene: minrtc [TrickeIce|SendOnGatherComplete|SendOnTimeout], stats or ioshelper.
+/// </summary>
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string scene = args.Length > 0 ? args[0] : "";
+        switch (scene)
+        {
+            case "minrtc":
+                Scenes.MinRtcScene(args.Length > 1 ? Enum.Parse<MinRtc.IceMode>(args[1]) : MinRtc.IceMode.SendOnGatherComplete);
+                break;
+            case "stats":
+                Scenes.StatsScene();
+                break;
+            case "ioshelper":
+                Scenes.IosHelperScene();
+                break;
+            default:
+                Console.WriteLine("usage: UnityHost minrtc [ice mode] | stats | ioshelper");
+                return 2;
+        }
+        HostLoop.Clear();
+        return 0;
+    }
+}

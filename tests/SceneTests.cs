@@ -113,5 +113,45 @@ namespace Tests
             Assert.Equal("set to active", ui.setAudioSessionActiveText.text);
             Assert.Equal("set to inactive", ui.setAudioSessionInactiveText.text);
         }
+    
+        [Fact]
+        public void CustomSignalingShowsTheSendersVideoAtTheReceiver()
+        {
+            CustomSignalingApp[] apps = null;
+            string log = Capture(() => apps = Scenes.CustomSignalingScene());
+            Assert.Contains("Server ready for incoming connections. Address: CustomSignalingAppTest_ADDRESS", log);
+            Assert.Contains("Instance 1: New connection id", log);
+            Assert.Equal(640, apps[1].uVideoOutput.texture.width);
+            Assert.Equal(480, apps[0].uVideoOutput.texture.height);
+        }
+
+        [Fact]
+        public void OnLogPassesLibraryLogLinesByLevel()
+        {
+            new GameObject("Receiver").AddComponent<CustomSignalingApp>();
+            string log = Capture(() =>
+            {
+                HostLoop.Frame();
+                Byn.Awrtc.SLog.LW("careful");
+                Byn.Awrtc.SLog.LE("both", Byn.Awrtc.SLog.TAG_WARNING);
+                Byn.Awrtc.SLog.L("below the requested level");
+            });
+            Assert.Contains("Warning: TAGS:[WARNING,]careful", log);
+            Assert.Contains("Error: TAGS:[ERROR,WARNING,]both", log);
+            Assert.DoesNotContain("below the requested level", log);
+        }
+
+        [Fact]
+        public void RawAudioReachesTheOtherCallApp()
+        {
+            string log = Capture(() => Scenes.RawAudioScene(0.5f));
+            Assert.Contains("Caller A: call event WaitForIncomingCall", log);
+            // The second Join finds the address taken and calls it.
+            Assert.Contains("Caller B: call event ListeningFailed", log);
+            Assert.Contains("Caller A: call event CallAccepted", log);
+            Assert.Contains("Caller B: call event AudioFramesUpdate", log);
+            Assert.DoesNotContain("Caller A: call event AudioFramesUpdate", log);
+            Assert.Contains("Sample rate: 48000 first byte:", log);
+        }
     }
 }

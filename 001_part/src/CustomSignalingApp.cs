@@ -49,6 +49,7 @@ public partial class CustomSignalingApp : MonoBehaviour
     {
         //Debug outputs a lot but WARNING is enough to get some information when stuff goes wrong
         UnityCallFactory.Instance.RequestLogLevel(UnityCallFactory.LogLevel.Warning);
+        SLog.SetLogger(OnLog);
 
         //Native webrtc wrapper has an implementation to redirect log information into the native one
         NativeWebRtcCallFactory factory = UnityCallFactory.Instance.InternalFactory as NativeWebRtcCallFactory;

@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Runs one scene: minrtc [TrickeIce|SendOnGatherComplete|SendOnTimeout], stats or ioshelper.
+/// Runs one scene: minrtc [TrickeIce|SendOnGatherComplete|SendOnTimeout], stats, ioshelper,
+/// customsignaling or rawaudio.
 /// </summary>
 public static class Program
 {
@@ -17,11 +18,17 @@ public static class Program
             case "stats":
                 Scenes.StatsScene();
                 break;
+            case "customsignaling":
+                Scenes.CustomSignalingScene();
+                break;
+            case "rawaudio":
+                Scenes.RawAudioScene(1);
+                break;
             case "ioshelper":
                 Scenes.IosHelperScene();
                 break;
             default:
-                Console.WriteLine("usage: UnityHost minrtc [ice mode] | stats | ioshelper");
+                Console.WriteLine("usage: UnityHost minrtc [ice mode] | stats | ioshelper | customsignaling | rawaudio");
                 return 2;
         }
         HostLoop.Clear();

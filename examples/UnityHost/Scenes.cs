@@ -110,4 +110,46 @@ public static class Scenes
         Console.WriteLine("session: " + ui.setAudioSessionActiveText.text + " / " + ui.setAudioSessionInactiveText.text);
         return ui;
     }
+
+    public static CustomSignalingApp[] CustomSignalingScene()
+    {
+        var apps = new CustomSignalingApp[2];
+        for (int i = 0; i < 2; i++)
+        {
+            string name = i == 0 ? "Sender" : "Receiver";
+            apps[i] = new GameObject(name).AddComponent<CustomSignalingApp>();
+            apps[i].uSender = i == 0;
+            apps[i].uVideoOutput = Ui<RawImage>(name + " video");
+        }
+        // The receiver connects after its 5 second wait.
+        HostLoop.RunUntil(() => apps[1].uVideoOutput.texture != null, 15);
+        HostLoop.Frame();
+        Console.WriteLine(Describe(apps[0].uVideoOutput));
+        Console.WriteLine(Describe(apps[1].uVideoOutput));
+        return apps;
+    }
+
+    /// <summary>
+    /// Two call apps, the first with audio on, the second with audio off; both press Join with
+    /// the same address. The second one receives the first one's audio.
+    /// </summary>
+    public static RawAudioExample[] RawAudioScene(float seconds)
+    {
+        var apps = new RawAudioExample[2];
+        for (int i = 0; i < 2; i++)
+        {
+            var go = new GameObject(i == 0 ? "Caller A" : "Caller B");
+            var ui = go.AddComponent<Byn.Awrtc.Unity.CallAppUi>();
+            ui.uAudioToggle = Ui<Toggle>(go.name + " audio");
+            ui.uAudioToggle.isOn = i == 0;
+            ui.uVideoToggle = Ui<Toggle>(go.name + " video");
+            apps[i] = go.AddComponent<RawAudioExample>();
+        }
+        HostLoop.Frame();
+        apps[0].Join("rawaudio");
+        HostLoop.Frame();
+        apps[1].Join("rawaudio");
+        HostLoop.RunUntil(() => false, seconds);
+        return apps;
+    }
 }

@@ -13,6 +13,11 @@ namespace Byn.Dwrtc
         /// The newest video frame, or null if there is none since the last call.
         /// </summary>
         IFrame TryGetFrame();
+
+        /// <summary>
+        /// The next audio frame, or null if none is waiting.
+        /// </summary>
+        AudioFrame TryGetAudioFrame();
     }
 
     /// <summary>
@@ -39,6 +44,16 @@ namespace Byn.Dwrtc
             int height = mStream.GetFrameHeight();
             var buffer = new byte[width * height * 4];
             return mStream.GetFrame(buffer, buffer.Length) ? new BufferedFrame(buffer, width, height) : null;
+        }
+
+        public AudioFrame TryGetAudioFrame()
+        {
+            if (mStream == null || !mStream.HasAudioFrame())
+            {
+                return null;
+            }
+            var buffer = new byte[mStream.GetAudioFrameLength()];
+            return mStream.GetAudioFrame(buffer, buffer.Length) ? new AudioFrame(buffer, mStream.GetAudioSampleRate()) : null;
         }
 
         public void Dispose()

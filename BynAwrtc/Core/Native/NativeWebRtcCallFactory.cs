@@ -1,4 +1,5 @@
 using System;
+using Byn.Awrtc.Base;
 using Byn.Dwrtc;
 using WebRtcCSharp;
 
@@ -34,6 +35,19 @@ namespace Byn.Awrtc.Native
         public ICsMediaStream CreateStream(MediaConstraints constraints, AudioOptions options)
         {
             return new CsMediaStream(mFactory.CreatePollingMediaStream(constraints, options));
+        }
+
+        /// <summary>
+        /// A media network whose peers exchange their descriptions over the given signaling.
+        /// </summary>
+        public IMediaNetwork CreateMediaNetwork(SignalingConfig signaling, IceServer[] iceServers)
+        {
+            return new NativeMediaNetwork(this, signaling.Network, iceServers);
+        }
+
+        public ICall CreateCall(SignalingConfig signaling, IceServer[] iceServers)
+        {
+            return new NativeCall(CreateMediaNetwork(signaling, iceServers));
         }
 
         public void SetGlobalSpeakerMute(bool mute)

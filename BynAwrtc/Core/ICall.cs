@@ -56,15 +56,12 @@ namespace Byn.Awrtc
     /// </summary>
     public class AudioFramesUpdateEventArgs : CallEventArgs
     {
-        private ConnectionId mConnectionId;
         private AudioFrame mFrame;
 
-        public ConnectionId ConnectionId { get { return mConnectionId; } }
         public AudioFrame Frame { get { return mFrame; } }
 
-        public AudioFramesUpdateEventArgs(ConnectionId id, AudioFrame frame) : base(CallEventType.AudioFramesUpdate)
+        public AudioFramesUpdateEventArgs(AudioFrame frame) : base(CallEventType.AudioFramesUpdate)
         {
-            mConnectionId = id;
             mFrame = frame;
         }
     }

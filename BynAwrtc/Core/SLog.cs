@@ -37,11 +37,6 @@ namespace Byn.Awrtc
             sLevel = level;
         }
 
-        public static Level LogLevel
-        {
-            get { return sLevel; }
-        }
-
         public static void L(object msg, string tag = null)
         {
             Log(Level.Info, msg, tag, null);

@@ -90,7 +90,7 @@ namespace Byn.Awrtc.Native
                 AudioFrame frame;
                 while (mNetwork != null && (frame = mNetwork.TryGetAudioFrame(id)) != null)
                 {
-                    Trigger(new AudioFramesUpdateEventArgs(id, frame));
+                    Trigger(new AudioFramesUpdateEventArgs(frame));
                 }
             }
             if (mNetwork != null)

@@ -1,4 +1,3 @@
-using System;
 using Byn.Awrtc.Base;
 using Byn.Dwrtc;
 using WebRtcCSharp;
@@ -9,7 +8,7 @@ namespace Byn.Awrtc.Native
     /// Owns the one native peer connection factory and creates peers, streams, media networks and
     /// calls from it.
     /// </summary>
-    public class NativeWebRtcCallFactory : IDisposable
+    public class NativeWebRtcCallFactory
     {
         private RTCPeerConnectionFactoryRef mFactory;
 
@@ -53,11 +52,6 @@ namespace Byn.Awrtc.Native
         public void SetGlobalSpeakerMute(bool mute)
         {
             mFactory.SetGlobalSpeakerMute(mute);
-        }
-
-        public void Dispose()
-        {
-            mFactory.Dispose();
         }
     }
 }

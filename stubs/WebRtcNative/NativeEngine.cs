@@ -335,7 +335,6 @@ internal class Factory : Native {
   public readonly VideoIn Input = new VideoIn();
   public static bool DummyAudio, AudioLayer;
   public static readonly string AudioIn = "audio-in-0", AudioOut = "audio-out-0";
-  public string SelectedIn = AudioIn, SelectedOut = AudioOut;
 
   public Stream CreateStream(Bag c) {
     Device device = null;

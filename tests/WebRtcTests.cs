@@ -246,6 +246,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SelfTestsPassAndFactoryAccessorsAnswer()
+        {
+            Assert.Equal(0, WebRtcSwig.WrapTestConnection_PollingDataChannelTest());
+            Assert.Equal(0, WebRtcSwig.WrapTestConnection_PollingVideoTest());
+            Assert.Equal(0, WebRtcSwig.WrapTestConnection_VideoStatsTest());
+            Assert.Equal(0, WebRtcSwig.WrapTestConnection_GenericVideoCapturerTest());
+            Assert.Equal(0, WebRtcSwig.WrapTestConnection_AudioSelectionTest());
+            Assert.NotNull(mFactory.GetThreads());
+            Assert.NotNull(mFactory.GetSignalingThread());
+            Assert.NotNull(mFactory.get().GetAudioDeviceModule());
+        }
+
+        [Fact]
         public void ErrorPaths()
         {
             var a = NewPeer();
@@ -258,7 +271,6 @@ namespace Tests
 
             Assert.Throws<ArgumentNullException>(() => a.SetRemoteDescription(null));
             Assert.Throws<ArgumentNullException>(() => new CopyOnWriteBuffer((string)null));
-            Assert.Throws<NotSupportedException>(() => WebRtcSwig.WrapTestConnection_PollingVideoTest());
 
             a.Dispose();
             a.Dispose();

@@ -333,6 +333,8 @@ internal class Channel : Native {
 internal class Factory : Native {
   public bool Initialized, Mute, MuteSet, MaintainResolution, DebugVideo;
   public readonly VideoIn Input = new VideoIn();
+  // Opaque objects behind GetThreads, GetSignalingThread and GetAudioDeviceModule.
+  public readonly Native Threads = new Native(), SignalingThread = new Native(), AudioModule = new Native();
   public static bool DummyAudio, AudioLayer;
   public static readonly string AudioIn = "audio-in-0", AudioOut = "audio-out-0";
 
@@ -356,6 +358,13 @@ internal class Factory : Native {
     var v = new Vec();
     v.Items.Add(new Bag() { ["id"] = id });
     return v;
+  }
+
+  /// <summary>
+  /// Whether the device list holds the id.
+  /// </summary>
+  public static bool Select(Vec devices, string id) {
+    return devices.Items.Any(d => ((Bag)d).G<string>("id") == id);
   }
 
   public static string DebugInfo() {
@@ -553,7 +562,7 @@ internal class Peer : Native {
     other.Enqueue(AsyncPeerEventType.DataChannelCreated, null, null, r);
   }
 
-  public IntPtr CreateDataChannel(string label, Bag init) {
+  public Channel CreateDataChannel(string label, Bag init) {
     int id = init.G("negotiated", false) ? init.G("id", -1) : Channels.Count;
     var c = new Channel() { Owner = this, Label = label, Id = id };
     lock (sLive) {
@@ -561,7 +570,7 @@ internal class Peer : Native {
       if (Closed) c.State = DataChannelInterface.DataState.kClosed;
       else Announce(c);
     }
-    return New(new Ref(c));
+    return c;
   }
 
   public void AddLocalStream(Stream s) {
@@ -581,9 +590,13 @@ internal class Peer : Native {
     long now = Environment.TickCount64;
     if (Stats.Active && State == AsyncPeer.ConnectionState.Connected && now - mLastStats >= 1000) {
       mLastStats = now;
-      Stats.Add(new JsonObject() { ["id"] = "peer" + Id, ["state"] = State.ToString(), ["dataChannels"] = Channels.Count,
-        ["bytesSent"] = Sent, ["bytesReceived"] = Received, ["localStreams"] = Local.Count }.ToJsonString());
+      Stats.Add(StatsJson());
     }
+  }
+
+  public string StatsJson() {
+    return new JsonObject() { ["id"] = "peer" + Id, ["state"] = State.ToString(), ["dataChannels"] = Channels.Count,
+      ["bytesSent"] = Sent, ["bytesReceived"] = Received, ["localStreams"] = Local.Count }.ToJsonString();
   }
 
   public void Flush() {

@@ -1,6 +1,6 @@
 // Stand-in for the native WebRTC library's entry points (see NativeEngine.cs). Each entry point
-// works on the in-process engine; those whose input only a native pointer could supply, and the
-// library's own self-tests, throw NotSupportedException.
+// works on the in-process engine; those whose input only a native pointer could supply throw
+// NotSupportedException. The library's own self-tests run on the stand-in (SelfTest.cs).
 namespace WebRtcCSharp {
 using System;
 using System.Runtime.CompilerServices;
@@ -154,7 +154,7 @@ internal class WebRtcSwigPINVOKE {
   public static IntPtr AsyncPeerRef_DequeueEvent(HandleRef self) { return P(self).DequeueEvent(); }
   public static void AsyncPeerRef_Close(HandleRef self) { P(self).Close(); }
   public static void AsyncPeerRef_Cleanup(HandleRef self) { P(self).Cleanup(); }
-  public static IntPtr AsyncPeerRef_CreateDataChannel(HandleRef self, string label, HandleRef config) { return Null(label, "label") || Null(B(config), "config") ? IntPtr.Zero : P(self).CreateDataChannel(label, B(config)); }
+  public static IntPtr AsyncPeerRef_CreateDataChannel(HandleRef self, string label, HandleRef config) { return Null(label, "label") || Null(B(config), "config") ? IntPtr.Zero : NewRef(P(self).CreateDataChannel(label, B(config))); }
   public static void AsyncPeerRef_AddLocalStream__SWIG_0(HandleRef self, HandleRef stream) { if (!Null(S(stream), "stream")) P(self).AddLocalStream(S(stream)); }
   public static void AsyncPeerRef_AddLocalStream__SWIG_1(HandleRef self, HandleRef stream) { throw No("AsyncPeerRef.AddLocalStream(MediaStreamInterface)"); }
   public static void AsyncPeerRef_RemoveLocalStream(HandleRef self, HandleRef stream) { if (!Null(S(stream), "stream")) P(self).RemoveLocalStream(S(stream)); }
@@ -170,7 +170,7 @@ internal class WebRtcSwigPINVOKE {
   public static IntPtr AsyncPeer_DequeueEvent(HandleRef self) { return P(self).DequeueEvent(); }
   public static void AsyncPeer_Close(HandleRef self) { P(self).Close(); }
   public static void AsyncPeer_Cleanup(HandleRef self) { P(self).Cleanup(); }
-  public static IntPtr AsyncPeer_CreateDataChannel(HandleRef self, string label, HandleRef config) { return Null(label, "label") || Null(B(config), "config") ? IntPtr.Zero : P(self).CreateDataChannel(label, B(config)); }
+  public static IntPtr AsyncPeer_CreateDataChannel(HandleRef self, string label, HandleRef config) { return Null(label, "label") || Null(B(config), "config") ? IntPtr.Zero : NewRef(P(self).CreateDataChannel(label, B(config))); }
   public static void AsyncPeer_AddLocalStream__SWIG_0(HandleRef self, HandleRef stream) { if (!Null(S(stream), "stream")) P(self).AddLocalStream(S(stream)); }
   public static void AsyncPeer_AddLocalStream__SWIG_1(HandleRef self, HandleRef stream) { throw No("AsyncPeer.AddLocalStream(MediaStreamInterface)"); }
   public static void AsyncPeer_RemoveLocalStream(HandleRef self, HandleRef stream) { if (!Null(S(stream), "stream")) P(self).RemoveLocalStream(S(stream)); }
@@ -377,13 +377,13 @@ internal class WebRtcSwigPINVOKE {
   public static void RTCPeerConnectionFactoryRef_EnableDebugVideo(HandleRef self, bool state) { F(self).DebugVideo = state; }
   public static IntPtr RTCPeerConnectionFactoryRef_GetVideoDevices(HandleRef self) { var v = new Vec(); lock (F(self).Input.Devices) v.Items.AddRange(F(self).Input.Devices.Keys); return New(v); }
   public static IntPtr RTCPeerConnectionFactoryRef_GetVideoInput(HandleRef self) { return NewRef(F(self).Input); }
-  public static IntPtr RTCPeerConnectionFactoryRef_GetThreads(HandleRef self) { throw No("RTCPeerConnectionFactory.GetThreads"); }
-  public static IntPtr RTCPeerConnectionFactoryRef_GetSignalingThread(HandleRef self) { throw No("RTCPeerConnectionFactory.GetSignalingThread"); }
-  public static IntPtr RTCPeerConnectionFactoryRef_GetAudioDeviceModule(HandleRef self) { throw No("RTCPeerConnectionFactory.GetAudioDeviceModule"); }
+  public static IntPtr RTCPeerConnectionFactoryRef_GetThreads(HandleRef self) { return Ptr(F(self).Threads); }
+  public static IntPtr RTCPeerConnectionFactoryRef_GetSignalingThread(HandleRef self) { return Ptr(F(self).SignalingThread); }
+  public static IntPtr RTCPeerConnectionFactoryRef_GetAudioDeviceModule(HandleRef self) { return Ptr(F(self).AudioModule); }
   public static IntPtr RTCPeerConnectionFactoryRef_GetAudioInputDevices(HandleRef self) { return New(F(self).AudioDevices(Factory.AudioIn)); }
   public static IntPtr RTCPeerConnectionFactoryRef_GetAudioOutputDevices(HandleRef self) { return New(F(self).AudioDevices(Factory.AudioOut)); }
-  public static bool RTCPeerConnectionFactoryRef_SelectAudioInputDevice(HandleRef self, string id) { return !Null(id, "id") && id == Factory.AudioIn; }
-  public static bool RTCPeerConnectionFactoryRef_SelectAudioOutputDevice(HandleRef self, string id) { return !Null(id, "id") && id == Factory.AudioOut; }
+  public static bool RTCPeerConnectionFactoryRef_SelectAudioInputDevice(HandleRef self, string id) { return !Null(id, "id") && Factory.Select(F(self).AudioDevices(Factory.AudioIn), id); }
+  public static bool RTCPeerConnectionFactoryRef_SelectAudioOutputDevice(HandleRef self, string id) { return !Null(id, "id") && Factory.Select(F(self).AudioDevices(Factory.AudioOut), id); }
   public static void RTCPeerConnectionFactoryRef_EXPERIMENT_MAINTAIN_RESOLUTION_set(HandleRef self, bool value) { F(self).MaintainResolution = value; }
   public static bool RTCPeerConnectionFactoryRef_EXPERIMENT_MAINTAIN_RESOLUTION_get(HandleRef self) { return F(self).MaintainResolution; }
   public static void RTCPeerConnectionFactory_AddVideoCaptureFactory(HandleRef self, HandleRef factory) { throw No("RTCPeerConnectionFactory.AddVideoCaptureFactory"); }
@@ -399,13 +399,13 @@ internal class WebRtcSwigPINVOKE {
   public static void RTCPeerConnectionFactory_EnableDebugVideo(HandleRef self, bool state) { F(self).DebugVideo = state; }
   public static IntPtr RTCPeerConnectionFactory_GetVideoDevices(HandleRef self) { var v = new Vec(); lock (F(self).Input.Devices) v.Items.AddRange(F(self).Input.Devices.Keys); return New(v); }
   public static IntPtr RTCPeerConnectionFactory_GetVideoInput(HandleRef self) { return NewRef(F(self).Input); }
-  public static IntPtr RTCPeerConnectionFactory_GetThreads(HandleRef self) { throw No("RTCPeerConnectionFactory.GetThreads"); }
-  public static IntPtr RTCPeerConnectionFactory_GetSignalingThread(HandleRef self) { throw No("RTCPeerConnectionFactory.GetSignalingThread"); }
-  public static IntPtr RTCPeerConnectionFactory_GetAudioDeviceModule(HandleRef self) { throw No("RTCPeerConnectionFactory.GetAudioDeviceModule"); }
+  public static IntPtr RTCPeerConnectionFactory_GetThreads(HandleRef self) { return Ptr(F(self).Threads); }
+  public static IntPtr RTCPeerConnectionFactory_GetSignalingThread(HandleRef self) { return Ptr(F(self).SignalingThread); }
+  public static IntPtr RTCPeerConnectionFactory_GetAudioDeviceModule(HandleRef self) { return Ptr(F(self).AudioModule); }
   public static IntPtr RTCPeerConnectionFactory_GetAudioInputDevices(HandleRef self) { return New(F(self).AudioDevices(Factory.AudioIn)); }
   public static IntPtr RTCPeerConnectionFactory_GetAudioOutputDevices(HandleRef self) { return New(F(self).AudioDevices(Factory.AudioOut)); }
-  public static bool RTCPeerConnectionFactory_SelectAudioInputDevice(HandleRef self, string id) { return !Null(id, "id") && id == Factory.AudioIn; }
-  public static bool RTCPeerConnectionFactory_SelectAudioOutputDevice(HandleRef self, string id) { return !Null(id, "id") && id == Factory.AudioOut; }
+  public static bool RTCPeerConnectionFactory_SelectAudioInputDevice(HandleRef self, string id) { return !Null(id, "id") && Factory.Select(F(self).AudioDevices(Factory.AudioIn), id); }
+  public static bool RTCPeerConnectionFactory_SelectAudioOutputDevice(HandleRef self, string id) { return !Null(id, "id") && Factory.Select(F(self).AudioDevices(Factory.AudioOut), id); }
   public static void RTCPeerConnectionFactory_EXPERIMENT_MAINTAIN_RESOLUTION_set(HandleRef self, bool value) { F(self).MaintainResolution = value; }
   public static bool RTCPeerConnectionFactory_EXPERIMENT_MAINTAIN_RESOLUTION_get(HandleRef self) { return F(self).MaintainResolution; }
   
@@ -444,11 +444,11 @@ internal class WebRtcSwigPINVOKE {
   public static double I420SSIM__SWIG_0(HandleRef ref_frame, HandleRef test_frame) { throw No("I420SSIM"); }
   public static double I420SSIM__SWIG_1(HandleRef ref_buffer, HandleRef test_buffer) { throw No("I420SSIM"); }
   public static void NV12Scale(HandleRef tmp_buffer, HandleRef src_y, int src_stride_y, HandleRef src_uv, int src_stride_uv, int src_width, int src_height, HandleRef dst_y, int dst_stride_y, HandleRef dst_uv, int dst_stride_uv, int dst_width, int dst_height) { throw No("NV12Scale"); }
-  public static int WrapTestConnection_PollingDataChannelTest() { throw No("WrapTestConnection_PollingDataChannelTest"); }
-  public static int WrapTestConnection_PollingVideoTest() { throw No("WrapTestConnection_PollingVideoTest"); }
-  public static int WrapTestConnection_VideoStatsTest() { throw No("WrapTestConnection_VideoStatsTest"); }
-  public static int WrapTestConnection_GenericVideoCapturerTest() { throw No("WrapTestConnection_GenericVideoCapturerTest"); }
-  public static int WrapTestConnection_AudioSelectionTest() { throw No("WrapTestConnection_AudioSelectionTest"); }
+  public static int WrapTestConnection_PollingDataChannelTest() { return SelfTest.PollingDataChannel(); }
+  public static int WrapTestConnection_PollingVideoTest() { return SelfTest.PollingVideo(); }
+  public static int WrapTestConnection_VideoStatsTest() { return SelfTest.VideoStats(); }
+  public static int WrapTestConnection_GenericVideoCapturerTest() { return SelfTest.GenericVideoCapturer(); }
+  public static int WrapTestConnection_AudioSelectionTest() { return SelfTest.AudioSelection(); }
 }
 
 }

@@ -114,6 +114,16 @@ namespace Tests
             {
                 refused.Stop();
             }
+
+            // No HTTP response at all: the callback gets the exception's own text.
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var unreachable = new XirSysTestRest(mJson, "127.0.0.1:" + closedPort);
+            var thrown = Assert.Throws<WebException>(() => unreachable.CreateChannel("c", (s, a) => create = a));
+            Assert.False(create.Success);
+            Assert.Equal("server response: " + thrown.Message, create.Value);
         }
     }
 

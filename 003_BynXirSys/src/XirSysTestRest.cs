@@ -167,7 +167,7 @@ namespace Byn.XirSys
             //https://global.xirsys.net/_token/{identifier}
             //?k={username}
             //&expire={seconds}
-            string uri = Uri + "_token/" + channel + "?k="+username+ "&expire="+ expireDurationSec;
+            string uri = Uri + "_token/" + channel + "?k="+System.Uri.EscapeDataString(username)+ "&expire="+ expireDurationSec;
             //get with PUT
             string method = "PUT";
 
@@ -242,11 +242,11 @@ namespace Byn.XirSys
             }
             catch (WebException ex)
             {
-                // ex.Response is null for errors without a response such as DNS failure, which
-                // throws a new exception from here.
-                using (var er = ex.Response.GetResponseStream())
+                // ex.Response is null for errors without a response such as DNS failure; the
+                // exception's own message is the error text then.
+                using (var er = ex.Response?.GetResponseStream())
                 {                 
-                    result = new StreamReader(er, Encoding.UTF8).ReadToEnd();
+                    result = er == null ? ex.Message : new StreamReader(er, Encoding.UTF8).ReadToEnd();
                     success = false;
                 }
                 // The callback still runs in finally with success false, and then the exception

@@ -84,7 +84,7 @@ public class MinRtc : MonoBehaviour
 
         mPeer = factory.CreatePeer(conf);
         // The handler is attached before CreateOffer, so it is in place for the offer events.
-        mPeer.EventTriggered += Peer1_EventTriggered;
+        mPeer.EventTriggered += Peer_EventTriggered;
 
 
 
@@ -107,7 +107,7 @@ public class MinRtc : MonoBehaviour
     /// This app simply sends all the peer events to respective methods.
     /// </summary>
     /// <param name="obj"></param>
-    private void Peer1_EventTriggered(CsPeerEventArgs obj)
+    private void Peer_EventTriggered(CsPeerEventArgs obj)
     {
         string selfTag = gameObject.name + ": ";
 
@@ -197,8 +197,8 @@ public class MinRtc : MonoBehaviour
             {
                 // In trickle mode every candidate is its own message. The other side passes it to
                 // AddIceCandidate.
-                string sdp = ((CsPeerEventStringArgs)obj).Content;
-                SendSignaling(sdp);
+                string candidate = ((CsPeerEventStringArgs)obj).Content;
+                SendSignaling(candidate);
             }
         }
         //Send answer if this peer is the receiver
@@ -208,13 +208,12 @@ public class MinRtc : MonoBehaviour
             CsPeerEventStringArgs arg = obj as CsPeerEventStringArgs;
 
             //set description
-            string offerSdp = arg.Content;
-            // Here offerSdp holds the answer.
-            mPeer.SetLocalDescription(offerSdp);
+            string answerSdp = arg.Content;
+            mPeer.SetLocalDescription(answerSdp);
 
             if (_IceMode == IceMode.TrickeIce)
             {
-                SendSignaling(offerSdp);
+                SendSignaling(answerSdp);
             }
         }
 

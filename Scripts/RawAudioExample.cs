@@ -54,15 +54,15 @@ public class RawAudioExample : CallApp
         base.Call_CallEvent(sender, e);
 
         // Other event types yield null here and pass untouched.
-        AudioFramesUpdateEventArgs openChangeEvent = e as AudioFramesUpdateEventArgs;
+        AudioFramesUpdateEventArgs audioFramesEvent = e as AudioFramesUpdateEventArgs;
         //use data and delete the frame (alternatively use the byte[] and on dispose call datafinished)
         
-        if (openChangeEvent != null)
+        if (audioFramesEvent != null)
         {
             //warning this is potentially a big spam
-            Debug.Log("Sample rate: " + openChangeEvent.Frame.SampleRate + " first byte:" + openChangeEvent.Frame.Buffer[0]);
+            Debug.Log("Sample rate: " + audioFramesEvent.Frame.SampleRate + " first byte:" + audioFramesEvent.Frame.Buffer[0]);
             // The frame is disposed in this handler and not used afterwards.
-            openChangeEvent.Frame.Dispose();
+            audioFramesEvent.Frame.Dispose();
             
         }
     }

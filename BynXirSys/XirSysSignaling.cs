@@ -18,10 +18,10 @@ namespace Byn.XirSys
         IJsonProcessor mJsonProc;
         AWebsocketFactory mWebsocketFactory;
 
-        bool mOnOpen = false;
-        string mOnClose = null;
+        bool mDidOpen = false;
+        string mCloseReason = null;
         bool mDidClose = false;
-        string mOnError = null;
+        string mError = null;
 
         string mHost;
         string mToken;
@@ -44,7 +44,7 @@ namespace Byn.XirSys
 
         public bool DidOpen
         {
-            get { return mOnOpen; }
+            get { return mDidOpen; }
         }
         public bool DidClose
         {
@@ -91,7 +91,7 @@ namespace Byn.XirSys
             string url = mHost + "/" + VERSION + "/" + mToken;
 
 
-            mClient = (IWebsocketClient) mWebsocketFactory.Create();
+            mClient = mWebsocketFactory.Create();
 
             if(null == mClient)
             {
@@ -158,7 +158,7 @@ namespace Byn.XirSys
         {
             lock(mEventLock)
             {
-                this.mOnOpen = true;
+                this.mDidOpen = true;
             }
         }
 
@@ -176,10 +176,10 @@ namespace Byn.XirSys
             // a clean close.
             this.mDidClose = true;
 
-            this.mOnClose = reason;
+            this.mCloseReason = reason;
             if(null != Closed)
             {
-                Closed(mOnClose);
+                Closed(mCloseReason);
             }
         }
 
@@ -190,7 +190,7 @@ namespace Byn.XirSys
 
         private void Client_OnError(object sender, string error)
         {
-            this.mOnError = error;
+            this.mError = error;
             Client_Close(error);
         }
 
@@ -202,14 +202,14 @@ namespace Byn.XirSys
         private void Client_OnTextMessage(object sender, string data)
         {
             SLog.L(GetLogPrefix() + "Message received: " + data, LOG_TAG);
-            var raw_Msg = WebsocketProtocol.Parse(data, mJsonProc);
-            if (null == raw_Msg)
+            var rawMsg = WebsocketProtocol.Parse(data, mJsonProc);
+            if (null == rawMsg)
             {
                 return;
             }
-            if (raw_Msg.MetaEvent == WebsocketProtocol.EVENT_PEER_CONNECTED)
+            if (rawMsg.MetaEvent == WebsocketProtocol.EVENT_PEER_CONNECTED)
             {
-                var msg = raw_Msg as Message<string>;
+                var msg = rawMsg as Message<string>;
                 //register our own
                 if (null == ownPath)
                 {
@@ -230,9 +230,9 @@ namespace Byn.XirSys
                     }
                 }
             }
-            else if (raw_Msg.MetaEvent == WebsocketProtocol.EVENT_PEER_REMOVED)
+            else if (rawMsg.MetaEvent == WebsocketProtocol.EVENT_PEER_REMOVED)
             {
-                var msg = raw_Msg as Message<string>;
+                var msg = rawMsg as Message<string>;
                 lock (mEventLock)
                 {
                     mPeers.Remove(msg.Payload);
@@ -242,9 +242,9 @@ namespace Byn.XirSys
                     PeerRemoved(msg.Payload);
                 }
             }
-            else if (raw_Msg.MetaEvent == WebsocketProtocol.EVENT_PEERS)
+            else if (rawMsg.MetaEvent == WebsocketProtocol.EVENT_PEERS)
             {
-                var msg = raw_Msg as Message<PeersMessagePayload>;
+                var msg = rawMsg as Message<PeersMessagePayload>;
                 // Replaces the whole peer set; this is not under mEventLock, so it can race with
                 // SendMessage.
                 mPeers = new HashSet<string>(msg.Payload.users);
@@ -262,12 +262,12 @@ namespace Byn.XirSys
                     SLog.LW(GetLogPrefix() + "Failed to trigger ready event. No handlers registered!", LOG_TAG);
                 }
             }
-            else if (raw_Msg.MetaEvent == WebsocketProtocol.EVENT_MESSAGE)
+            else if (rawMsg.MetaEvent == WebsocketProtocol.EVENT_MESSAGE)
             {
-                var ev = raw_Msg as Message<UserMessagePayload>;
+                var ev = rawMsg as Message<UserMessagePayload>;
                 if (null != UserMessage)
                 {
-                    var msgEvent = new UserMessageEventArgs(ev.Payload.msg, raw_Msg.MetaFrom, raw_Msg.MetaTo);
+                    var msgEvent = new UserMessageEventArgs(ev.Payload.msg, rawMsg.MetaFrom, rawMsg.MetaTo);
                     SLog.L(GetLogPrefix() + "Trigger message event: " + msgEvent, LOG_TAG);
                     UserMessage(msgEvent);
                 }

@@ -27,7 +27,7 @@ namespace Byn.XirSys
         string mHost = "global.xirsys.net";
         string mUser = "YOUR_XIRSYS_IDENT";
         string mSecret = "YOUR_XIRSYS_SECRET";
-        string mContenType = "application/json";
+        string mContentType = "application/json";
 
 
         public XirSysTestRest(IJsonProcessor proc)
@@ -53,7 +53,7 @@ namespace Byn.XirSys
 
             SLog.L("Sending rest request: " + method + " " + uri, LOG_TAG);
             // Empty body, so Request sends no content and no length.
-            Request(uri, method, mContenType, "", (bool suc, string msg) =>
+            Request(uri, method, mContentType, "", (bool suc, string msg) =>
             {
                 SLog.L("Rest result: " + suc + msg, LOG_TAG);
                 bool ret = false;
@@ -142,7 +142,7 @@ namespace Byn.XirSys
             string method = "DELETE";
 
             SLog.L("Sending rest request: " + method + " " + uri, LOG_TAG);
-            Request(uri, method, mContenType, "", (bool suc, string msg) =>
+            Request(uri, method, mContentType, "", (bool suc, string msg) =>
             {
                 SLog.L("Rest result: " + suc + msg, LOG_TAG);
                 bool ret = false;
@@ -172,7 +172,7 @@ namespace Byn.XirSys
             string method = "PUT";
 
             SLog.L("Sending rest request: "+method+" "+uri, LOG_TAG);
-            Request(uri, method, mContenType, "", (bool suc, string msg) =>
+            Request(uri, method, mContentType, "", (bool suc, string msg) =>
             {
                 SLog.L("Rest result: " + suc+ msg, LOG_TAG);
                 string token = null;
@@ -214,12 +214,9 @@ namespace Byn.XirSys
                 request.Method = method;
                 request.ContentType = contentType;
 
-                var user = mUser;
-                var secret = mSecret;
-
                 // HTTP Basic auth: base64 of "user:secret" in ISO-8859-1.
                 var credentials = Convert.ToBase64String(
-                    Encoding.GetEncoding("ISO-8859-1").GetBytes(user + ":" + secret));
+                    Encoding.GetEncoding("ISO-8859-1").GetBytes(mUser + ":" + mSecret));
                 request.Headers.Add("Authorization", "Basic " + credentials);
                 request.PreAuthenticate = true;
 
